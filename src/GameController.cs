@@ -120,7 +120,7 @@ public partial class GameController : Control
         }
 
         //adapt check
-        if (AugmentController.round > currentRound - 1)
+        if (AugmentController.round > currentRound)
         {
             if (AugmentController.adaptiveTrue){
                 AugmentController.ApplyAdaptiveEvolution(playerStats);
