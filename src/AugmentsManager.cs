@@ -277,29 +277,29 @@ public partial class AugmentsManager : Node
 	private void ApplyRandomShift(StatsController playerStats)
 	{
 		
-		// Decrease a random stat by -3
+		// Decrease a random stat by -3: by 4 here, as the +1 below reaches it too
 		Random rnd = new Random();
 		int randomIndex = rnd.Next(0, 6); // There are 6 stats
 
 		switch (randomIndex)
 		{
 			case 0:
-				playerStats.Strength -= 3;
+				playerStats.Strength -= 4;
 				break;
 			case 1:
-				playerStats.Dexterity -= 3;
+				playerStats.Dexterity -= 4;
 				break;
 			case 2:
-				playerStats.Constitution -= 3;
+				playerStats.Constitution -= 4;
 				break;
 			case 3:
-				playerStats.Intelligence -= 3;
+				playerStats.Intelligence -= 4;
 				break;
 			case 4:
-				playerStats.Wisdom -= 3;
+				playerStats.Wisdom -= 4;
 				break;
 			case 5:
-				playerStats.Charisma -= 3;
+				playerStats.Charisma -= 4;
 				break;
 		}
 
