@@ -119,10 +119,10 @@ public static class Start
                 Label label => label.Text,
                 Button button => button.Text,
                 Sprite2D pick => pick.Texture?.ResourcePath,
-                TextureProgressBar bar => bar.Value.ToString(),
+                TextureProgressBar bar => bar.Value.ToString("0.#"),
                 _ => null
             };
-            if (!string.IsNullOrWhiteSpace(shown))
+            if (shown != null && (node.Name != "" || shown.Trim() != ""))
             {
                 string text = string.Join("\n    ", shown.Split('\n', StringSplitOptions.RemoveEmptyEntries));
                 screen.AppendLine(node.Name == "" ? text : $"[{node.Name}] {text}");
