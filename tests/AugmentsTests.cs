@@ -9,7 +9,7 @@ public class AugmentsTests
         return new StatsController { Strength = 16, Dexterity = 17, Constitution = 12, Intelligence = 9, Wisdom = 14, Charisma = 11 };
     }
 
-    private static int[] Stats(StatsController s)
+    internal static int[] Stats(StatsController s)
     {
         return new[] { s.Strength, s.Dexterity, s.Constitution, s.Intelligence, s.Wisdom, s.Charisma };
     }

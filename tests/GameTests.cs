@@ -27,8 +27,6 @@ public class GameTests
         }
     }
 
-    private int StatSum() => Player.Strength + Player.Dexterity + Player.Constitution + Player.Intelligence + Player.Wisdom + Player.Charisma;
-
     [Fact]
     public void NewGameShowsEveryStatAtTenAndFullHealth()
     {
@@ -129,18 +127,18 @@ public class GameTests
 
         // AdaptiveEvolution only grows a stat with the next hand.
         Start.Click(tree, "Rock");
-        Assert.NotEqual(new[] { 16, 17, 12, 9, 14, 11 }, new[] { Player.Strength, Player.Dexterity, Player.Constitution, Player.Intelligence, Player.Wisdom, Player.Charisma });
+        Assert.NotEqual(new[] { 16, 17, 12, 9, 14, 11 }, AugmentsTests.Stats(Player));
     }
 
     [Fact]
     public void AdaptiveEvolutionStopsAtPlusFive()
     {
         Play(5, health: 1000);
-        int before = StatSum();
+        int before = AugmentsTests.Stats(Player).Sum();
         tree.Root.GetNode<AugmentsManager>("Node2D/Node").ApplyAugment("AdaptiveEvolution", Player);
 
         Play(8, health: 1000);
-        Assert.Equal(before + 5, StatSum());
+        Assert.Equal(before + 5, AugmentsTests.Stats(Player).Sum());
     }
 
     [Theory]
