@@ -104,6 +104,7 @@ public partial class GameController : Control
         // rating 5 ends the game instead of raising the rating to 6.
         if (playerStats.Streak == 5 && playerStats.DifficultyRating == 5){
             GameOver(true);
+            return;
         }
 
         // The streak returns to 0 after each step, so a rating change always needs another five

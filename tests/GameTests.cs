@@ -154,6 +154,7 @@ public class GameTests
         Assert.StartsWith("END GAME", end.Text);
         Assert.EndsWith(outcome, end.Text);
         Assert.False(tree.Root.GetNode<TextureRect>("Node2D/TextureRect").Visible);
+        Assert.Equal(level, Player.DifficultyRating);
 
         Start.Click(tree, "END GAME");
         Assert.True(tree.QuitRequested);
