@@ -140,6 +140,8 @@ public partial class GameController : Control
             playerStats.Healing = ((playerStats.Constitution - 10) / 2) + 1;
         }
 
+        ourInfo.Text = $"SCORE: {ourScore}\n";
+
         // A new foe is rolled and the player heals only once the current foe's health has dropped
         // below 1.
         if (opponentStats.CurrentHealth < 1)
@@ -152,7 +154,6 @@ public partial class GameController : Control
         playerHP.Text = $"{playerStats.CurrentHealth} / {playerStats.MaxHealth}";  
         enemyHP.Text = $"{opponentStats.CurrentHealth} / {opponentStats.MaxHealth}";
 
-        ourInfo.Text = $"SCORE: {ourScore}\n";
         // The opponent level shown is the player's difficulty rating, because foes are generated
         // from it.
         enemyInfo.Text = $"SCORE: {opponentScore}\n" +
