@@ -611,8 +611,9 @@ public partial class GameController : Control
             {   
                 case MouseButton.Left:
                     // Every left click adds a new player node to this control and plays the sound
-                    // at -30 dB.
+                    // at -30 dB. The node frees itself once the sound has finished.
                     AudioStreamPlayer sound = new AudioStreamPlayer();
+                    sound.Finished += sound.QueueFree;
                     sound.Stream = (AudioStream)GD.Load("res://button.mp3");
                     
                     AddChild(sound);

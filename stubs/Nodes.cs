@@ -50,6 +50,11 @@ public class AudioStreamPlayer : Node
     public float VolumeDb { get; set; }
 
     /// <summary>
+    /// There is no sound device here, so no sound plays to its end and this is never raised.
+    /// </summary>
+    public event Action Finished;
+
+    /// <summary>
     /// There is no sound device here, so playing is silent.
     /// </summary>
     public void Play()
